@@ -559,5 +559,192 @@ namespace eMailerService {
 			}
 		}
 	}
+	
+	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.CAMP_PROGRAMACION")]
+	public class CAMP_PROGRAMACION : INotifyPropertyChanging, INotifyPropertyChanged {
+		
+		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
+		
+		private int _ID;
+		
+		private int _ID_CAMP;
+		
+		private int _ID_CORREO;
+		
+		private System.Nullable<System.DateTime> _FECHA;
+		
+		private System.Nullable<System.TimeSpan> _HORA;
+		
+		private string _ERRORES;
+		
+		private EntityRef<CAMPANAS> _CAMPANAS;
+		
+		private EntityRef<CORREOS> _CORREOS;
+
+		public CAMP_PROGRAMACION() {
+			this._CAMPANAS = default(EntityRef<CAMPANAS>);
+			this._CORREOS = default(EntityRef<CORREOS>);
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
+		public int ID {
+			get {
+				return this._ID;
+			}
+			set {
+				if ((this._ID != value)) {
+					this.SendPropertyChanging();
+					this._ID = value;
+					this.SendPropertyChanged("ID");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID_CAMP", DbType="Int NOT NULL")]
+		public int ID_CAMP {
+			get {
+				return this._ID_CAMP;
+			}
+			set {
+				if ((this._ID_CAMP != value)) {
+					if (this._CAMPANAS.HasLoadedOrAssignedValue) {
+						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
+					}
+					this.SendPropertyChanging();
+					this._ID_CAMP = value;
+					this.SendPropertyChanged("ID_CAMP");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID_CORREO", DbType="Int NOT NULL")]
+		public int ID_CORREO {
+			get {
+				return this._ID_CORREO;
+			}
+			set {
+				if ((this._ID_CORREO != value)) {
+					if (this._CORREOS.HasLoadedOrAssignedValue) {
+						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
+					}
+					this.SendPropertyChanging();
+					this._ID_CORREO = value;
+					this.SendPropertyChanged("ID_CORREO");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_FECHA", DbType="Date")]
+		public System.Nullable<System.DateTime> FECHA {
+			get {
+				return this._FECHA;
+			}
+			set {
+				if ((this._FECHA != value)) {
+					this.SendPropertyChanging();
+					this._FECHA = value;
+					this.SendPropertyChanged("FECHA");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_HORA", DbType="Time(7)")]
+		public System.Nullable<System.TimeSpan> HORA {
+			get {
+				return this._HORA;
+			}
+			set {
+				if ((this._HORA != value)) {
+					this.SendPropertyChanging();
+					this._HORA = value;
+					this.SendPropertyChanged("HORA");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ERRORES", DbType="NVarChar(2000)")]
+		public string ERRORES {
+			get {
+				return this._ERRORES;
+			}
+			set {
+				if ((this._ERRORES != value)) {
+					this.SendPropertyChanging();
+					this._ERRORES = value;
+					this.SendPropertyChanged("ERRORES");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="CAMPANAS_CAMP_PROGRAMACION", Storage="_CAMPANAS", ThisKey="ID_CAMP", OtherKey="ID", IsForeignKey=true)]
+		public CAMPANAS CAMPANAS {
+			get {
+				return this._CAMPANAS.Entity;
+			}
+			set {
+				CAMPANAS previousValue = this._CAMPANAS.Entity;
+				if (((previousValue != value) 
+							|| (this._CAMPANAS.HasLoadedOrAssignedValue == false))) {
+					this.SendPropertyChanging();
+					if ((previousValue != null)) {
+						this._CAMPANAS.Entity = null;
+						previousValue.CAMP_PROGRAMACION.Remove(this);
+					}
+					this._CAMPANAS.Entity = value;
+					if ((value != null)) {
+						value.CAMP_PROGRAMACION.Add(this);
+						this._ID_CAMP = value.ID;
+					}
+					else {
+						this._ID_CAMP = default(int);
+					}
+					this.SendPropertyChanged("CAMPANAS");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="CORREOS_CAMP_PROGRAMACION", Storage="_CORREOS", ThisKey="ID_CORREO", OtherKey="ID", IsForeignKey=true)]
+		public CORREOS CORREOS {
+			get {
+				return this._CORREOS.Entity;
+			}
+			set {
+				CORREOS previousValue = this._CORREOS.Entity;
+				if (((previousValue != value) 
+							|| (this._CORREOS.HasLoadedOrAssignedValue == false))) {
+					this.SendPropertyChanging();
+					if ((previousValue != null)) {
+						this._CORREOS.Entity = null;
+						previousValue.CAMP_PROGRAMACION.Remove(this);
+					}
+					this._CORREOS.Entity = value;
+					if ((value != null)) {
+						value.CAMP_PROGRAMACION.Add(this);
+						this._ID_CORREO = value.ID;
+					}
+					else {
+						this._ID_CORREO = default(int);
+					}
+					this.SendPropertyChanged("CORREOS");
+				}
+			}
+		}
+		
+		public event PropertyChangingEventHandler PropertyChanging;
+		
+		public event PropertyChangedEventHandler PropertyChanged;
+		
+		protected virtual void SendPropertyChanging() {
+			if ((this.PropertyChanging != null)) {
+				this.PropertyChanging(this, emptyChangingEventArgs);
+			}
+		}
+		
+		protected virtual void SendPropertyChanged(String propertyName) {
+			if ((this.PropertyChanged != null)) {
+				this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
+		}
+	}
 }
 #pragma warning restore 1591
