@@ -16,15 +16,21 @@ using System.Reflection;
 namespace eMailerService
 {
     /// <summary>
-    /// Main runs a single pass: check the schedule, send if a campaign is due, then exit.
+    /// Main runs a single pass: check the schedule, send if a campaign is due, then exit. With
+    /// -service it runs ServiceEmailer instead.
     /// </summary>
     static class Program
     {
         /// <summary>
         /// Punto de entrada principal para la aplicación.
         /// </summary>
-        static void Main()
+        static void Main(string[] args)
         {
+            if (args.Contains("-service"))
+            {
+                System.ServiceProcess.ServiceBase.Run(new ServiceEmailer());
+                return;
+            }
             eMailerMail mailer = new eMailerMail();
             mailer.startExecution();
         }

@@ -22,6 +22,15 @@ namespace eMailerService
             InitializeComponent();
         }
 
+        /// <summary>
+        /// The registered image path starts the exe as a service (see Program.Main).
+        /// </summary>
+        protected override void OnBeforeInstall(System.Collections.IDictionary savedState)
+        {
+            Context.Parameters["assemblypath"] = "\"" + Context.Parameters["assemblypath"] + "\" -service";
+            base.OnBeforeInstall(savedState);
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))

@@ -567,7 +567,7 @@ namespace eMailerService
                             if(path.Length>0)
                             {
 
-                                result = this.plantillaCode.Replace(path, prefix);
+                                result = result.Replace(path, prefix);
                             }
                             else
                             {
@@ -575,7 +575,7 @@ namespace eMailerService
                                 if (path.Length > 0)
                                 {
 
-                                    result = this.plantillaCode.Replace(path, prefix);
+                                    result = result.Replace(path, prefix);
                                 }
                                 else
                                 {

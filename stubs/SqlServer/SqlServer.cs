@@ -51,14 +51,10 @@ namespace SqlServerStub
         {
             var m = Regex.Match(decl ?? "", @"^\s*(\w+)\s*(?:\(\s*(\w+)\s*\))?");
             var t = new SqlType { Name = m.Groups[1].Value.ToLowerInvariant() };
-            int size;
-            t.Size = int.TryParse(m.Groups[2].Value, out size) ? size : (m.Groups[2].Value.ToLowerInvariant() == "max" ? -1 : 0);
+            int.TryParse(m.Groups[2].Value, out t.Size);
             if (t.Name == "integer") t.Name = "int";
             return t;
         }
-
-        public bool IsChar { get { return Name == "char" || Name == "varchar" || Name == "text"; } }
-        public bool IsNChar { get { return Name == "nchar" || Name == "nvarchar" || Name == "ntext"; } }
     }
 
     class Session
@@ -249,58 +245,45 @@ namespace SqlServerStub
         }
 
         // Reads a parameter's TYPE_INFO and value and gives the value in the one form SQLite keeps
-        // for its type.
+        // for its type: text for dates and times, padded text for char(n) and nchar(n).
         static object ReadValue(BinaryReader r)
         {
             byte t = r.ReadByte();
             int len;
             switch (t)
             {
-                case 0x26: case 0x68: case 0x6D: case 0x6F: // INTN, BITN, FLTN, DATETIMN
+                case 0x26: case 0x6F: // INTN, DATETIMN
                     r.ReadByte();
                     len = r.ReadByte();
                     if (len == 0) return DBNull.Value;
-                    if (t == 0x6D) return len == 4 ? (double)r.ReadSingle() : r.ReadDouble();
-                    if (t == 0x6F)
-                    {
-                        if (len == 4) return Day0.AddDays(r.ReadUInt16()).AddMinutes(r.ReadUInt16()).ToString("yyyy-MM-dd HH:mm:ss.fff");
-                        DateTime d = Day0.AddDays(r.ReadInt32());
-                        long ms = (long)Math.Round(r.ReadUInt32() * 10 / 3.0);
-                        return d.AddMilliseconds(ms).ToString("yyyy-MM-dd HH:mm:ss.fff");
-                    }
-                    long v = 0;
-                    for (int i = 0; i < len; i++) v |= (long)r.ReadByte() << (8 * i);
-                    return len == 1 ? v : len == 2 ? (short)v : len == 4 ? (int)v : v;
+                    if (t == 0x26) return len == 8 ? r.ReadInt64() : (object)r.ReadInt32();
+                    DateTime d = Day0.AddDays(r.ReadInt32());
+                    return d.AddMilliseconds(Math.Round(r.ReadUInt32() * 10 / 3.0)).ToString("yyyy-MM-dd HH:mm:ss.fff");
                 case 0x28: // DATEN
-                    len = r.ReadByte();
-                    if (len == 0) return DBNull.Value;
+                    if (r.ReadByte() == 0) return DBNull.Value;
                     return DateTime.MinValue.AddDays(ReadLE(r, 3)).ToString("yyyy-MM-dd");
-                case 0x29: case 0x2A: // TIMEN, DATETIME2N
+                case 0x29: // TIMEN
                     int scale = r.ReadByte();
                     len = r.ReadByte();
                     if (len == 0) return DBNull.Value;
-                    int tl = scale <= 2 ? 3 : scale <= 4 ? 4 : 5;
-                    long ticks = ReadLE(r, tl);
+                    long ticks = ReadLE(r, len);
                     for (int i = scale; i < 7; i++) ticks *= 10;
-                    if (t == 0x29) return new TimeSpan(ticks).ToString(@"hh\:mm\:ss\.fffffff");
-                    return DateTime.MinValue.AddDays(ReadLE(r, 3)).AddTicks(ticks).ToString("yyyy-MM-dd HH:mm:ss.fffffff");
-                case 0xE7: case 0xEF: case 0xA7: case 0xAF: case 0xA5: case 0xAD:
+                    return new TimeSpan(ticks).ToString(@"hh\:mm\:ss\.fffffff");
+                case 0xE7: case 0xEF: case 0xA7: case 0xAF: // NVARCHAR, NCHAR, VARCHAR, CHAR
                     int max = r.ReadUInt16();
-                    bool text = t != 0xA5 && t != 0xAD;
-                    if (text) r.ReadBytes(5);
+                    r.ReadBytes(5);
                     byte[] data = max == 0xFFFF ? ReadPlp(r) : Nullable(r, r.ReadUInt16(), 0xFFFF);
                     if (data == null) return DBNull.Value;
-                    if (!text) return data;
-                    string s = t == 0xE7 || t == 0xEF ? Encoding.Unicode.GetString(data) : Ansi.GetString(data);
-                    int size = t == 0xEF ? max / 2 : max;
-                    return t == 0xEF || t == 0xAF ? s.PadRight(size) : s;
-                case 0x23: case 0x63: case 0x22: // TEXT, NTEXT, IMAGE
+                    bool wide = t == 0xE7 || t == 0xEF;
+                    string s = (wide ? Encoding.Unicode : Ansi).GetString(data);
+                    return t == 0xEF || t == 0xAF ? s.PadRight(wide ? max / 2 : max) : s;
+                case 0x23: case 0x22: // TEXT, IMAGE
                     r.ReadInt32();
-                    if (t != 0x22) r.ReadBytes(5);
+                    if (t == 0x23) r.ReadBytes(5);
                     len = r.ReadInt32();
                     if (len == -1) return DBNull.Value;
                     byte[] b = r.ReadBytes(len);
-                    return t == 0x22 ? (object)b : (t == 0x63 ? Encoding.Unicode : Ansi).GetString(b);
+                    return t == 0x22 ? (object)b : Ansi.GetString(b);
                 default:
                     throw new IOException("parameter type 0x" + t.ToString("X2") + " not served");
             }
@@ -331,8 +314,6 @@ namespace SqlServerStub
         {
             sql = Regex.Replace(sql, @"CONVERT\(\s*\w+\s*,\s*SCOPE_IDENTITY\(\)\s*\)|SCOPE_IDENTITY\(\)", "last_insert_rowid()", RegexOptions.IgnoreCase);
             sql = Regex.Replace(sql, @"CONVERT\(\s*N?Var(?:Char|Binary)\(MAX\)\s*,\s*(\[\w+\]\.\[\w+\])\s*\)", "$1", RegexOptions.IgnoreCase);
-            var top = Regex.Match(sql, @"^(\s*SELECT\s+(?:DISTINCT\s+)?)TOP\s*\(?\s*(\d+)\s*\)?\s*", RegexOptions.IgnoreCase);
-            if (top.Success) sql = top.Groups[1].Value + sql.Substring(top.Length) + " LIMIT " + top.Groups[2].Value;
             return sql;
         }
 
@@ -347,7 +328,6 @@ namespace SqlServerStub
                 string part = parts[i].Trim().TrimEnd(';');
                 try
                 {
-                    Console.WriteLine("SQL: " + part + " ARGS: " + string.Join(", ", args));
                     using (var cmd = new SqliteCommand(Rewrite(part), db, tx))
                     {
                         foreach (var a in args)
@@ -394,19 +374,15 @@ namespace SqlServerStub
             }
         }
 
-        // The declared type of a column, or for a computed one the type of its values.
+        // The declared type of a column, or for a computed one (COUNT, the new identity) int or
+        // nvarchar by its values.
         static SqlType ColumnType(string decl, List<object[]> rows, int c)
         {
             var t = SqlType.Parse(decl);
-            string[] known = { "int", "bigint", "smallint", "tinyint", "bit", "nvarchar", "varchar", "nchar", "char",
-                               "text", "ntext", "image", "varbinary", "binary", "datetime", "date", "time", "datetime2", "float", "real" };
+            string[] known = { "int", "nvarchar", "varchar", "nchar", "char", "text", "image", "datetime", "date", "time" };
             if (Array.IndexOf(known, t.Name) >= 0) return t;
-            object v = null;
-            foreach (var row in rows) if (!(row[c] is DBNull)) { v = row[c]; break; }
-            if (v is long) return new SqlType { Name = "int" };
-            if (v is double) return new SqlType { Name = "float" };
-            if (v is byte[]) return new SqlType { Name = "varbinary", Size = 8000 };
-            return new SqlType { Name = "nvarchar", Size = 4000 };
+            bool numbers = rows.TrueForAll(row => row[c] is long || row[c] is DBNull);
+            return new SqlType { Name = numbers ? "int" : "nvarchar", Size = 4000 };
         }
 
         static void WriteResult(BinaryWriter w, SqliteDataReader reader, SqlType[] types, List<object[]> rows)
@@ -420,28 +396,22 @@ namespace SqlServerStub
                 w.Write((ushort)0x0009); // nullable, updatable unknown
                 switch (t.Name)
                 {
-                    case "int": case "bigint": case "smallint": case "tinyint":
-                        w.Write((byte)0x26); w.Write((byte)(t.Name == "int" ? 4 : 8)); break;
-                    case "bit": w.Write((byte)0x68); w.Write((byte)1); break;
-                    case "float": case "real": w.Write((byte)0x6D); w.Write((byte)8); break;
+                    case "int": w.Write((byte)0x26); w.Write((byte)4); break;
                     case "datetime": w.Write((byte)0x6F); w.Write((byte)8); break;
                     case "date": w.Write((byte)0x28); break;
                     case "time": w.Write((byte)0x29); w.Write((byte)7); break;
-                    case "datetime2": w.Write((byte)0x2A); w.Write((byte)7); break;
-                    case "text": case "ntext": case "image":
-                        w.Write((byte)(t.Name == "text" ? 0x23 : t.Name == "ntext" ? 0x63 : 0x22));
+                    case "text": case "image":
+                        w.Write((byte)(t.Name == "text" ? 0x23 : 0x22));
                         w.Write(int.MaxValue);
-                        if (t.Name != "image") w.Write(Collation);
-                        w.Write((byte)1);
-                        w.Write((ushort)reader.GetName(c).Length); // the table name is not kept; any part serves
+                        if (t.Name == "text") w.Write(Collation);
+                        w.Write((byte)1); // the table name is not kept; any one part serves
+                        w.Write((ushort)reader.GetName(c).Length);
                         w.Write(reader.GetName(c).ToCharArray());
                         break;
-                    case "varbinary": case "binary":
-                        w.Write((byte)(t.Name == "binary" ? 0xAD : 0xA5)); w.Write((ushort)(t.Size > 0 ? t.Size : 8000)); break;
                     default:
-                        bool wide = t.IsNChar || !t.IsChar;
+                        bool wide = t.Name.StartsWith("n");
                         w.Write((byte)(t.Name == "nchar" ? 0xEF : t.Name == "char" ? 0xAF : wide ? 0xE7 : 0xA7));
-                        w.Write((ushort)(t.Size > 0 ? Math.Min(8000, t.Size * (wide ? 2 : 1)) : 8000));
+                        w.Write((ushort)Math.Min(8000, t.Size * (wide ? 2 : 1)));
                         w.Write(Collation);
                         break;
                 }
@@ -450,58 +420,47 @@ namespace SqlServerStub
             foreach (var row in rows)
             {
                 w.Write((byte)0xD1);
-                for (int c = 0; c < types.Length; c++) WriteValue(w, types[c], row[c]);
+                for (int c = 0; c < types.Length; c++) WriteValue(w, types[c].Name, row[c]);
             }
         }
 
-        static void WriteValue(BinaryWriter w, SqlType t, object v)
+        static void WriteValue(BinaryWriter w, string type, object v)
         {
-            bool nul = v == null || v is DBNull;
-            switch (t.Name)
+            if (v is DBNull)
             {
-                case "int": case "bigint": case "smallint": case "tinyint": case "bit":
-                    int n = t.Name == "int" ? 4 : t.Name == "bit" ? 1 : 8;
-                    w.Write((byte)(nul ? 0 : n));
-                    if (!nul) w.Write(BitConverter.GetBytes(Convert.ToInt64(v)), 0, n);
-                    break;
-                case "float": case "real":
-                    w.Write((byte)(nul ? 0 : 8));
-                    if (!nul) w.Write(Convert.ToDouble(v, CultureInfo.InvariantCulture));
+                // The character types mark null by a length of 0xFFFF, the others by a length of 0.
+                if (type.EndsWith("char")) w.Write((ushort)0xFFFF); else w.Write((byte)0);
+                return;
+            }
+            switch (type)
+            {
+                case "int":
+                    w.Write((byte)4);
+                    w.Write(Convert.ToInt32(v));
                     break;
                 case "datetime":
-                    w.Write((byte)(nul ? 0 : 8));
-                    if (nul) break;
-                    DateTime d = DateTime.Parse(v.ToString(), CultureInfo.InvariantCulture);
+                    DateTime d = DateTime.Parse((string)v, CultureInfo.InvariantCulture);
+                    w.Write((byte)8);
                     w.Write((int)(d.Date - Day0).TotalDays);
                     w.Write((uint)Math.Round(d.TimeOfDay.TotalMilliseconds * 0.3));
                     break;
                 case "date":
-                    w.Write((byte)(nul ? 0 : 3));
-                    if (!nul) w.Write(BitConverter.GetBytes((int)(DateTime.Parse(v.ToString(), CultureInfo.InvariantCulture).Date - DateTime.MinValue).TotalDays), 0, 3);
+                    w.Write((byte)3);
+                    w.Write(BitConverter.GetBytes((int)(DateTime.Parse((string)v, CultureInfo.InvariantCulture) - DateTime.MinValue).TotalDays), 0, 3);
                     break;
-                case "time": case "datetime2":
-                    w.Write((byte)(nul ? 0 : t.Name == "time" ? 5 : 8));
-                    if (nul) break;
-                    if (t.Name == "time")
-                    {
-                        w.Write(BitConverter.GetBytes(TimeSpan.Parse(v.ToString(), CultureInfo.InvariantCulture).Ticks), 0, 5);
-                        break;
-                    }
-                    DateTime d2 = DateTime.Parse(v.ToString(), CultureInfo.InvariantCulture);
-                    w.Write(BitConverter.GetBytes(d2.TimeOfDay.Ticks), 0, 5);
-                    w.Write(BitConverter.GetBytes((int)(d2.Date - DateTime.MinValue).TotalDays), 0, 3);
+                case "time":
+                    w.Write((byte)5);
+                    w.Write(BitConverter.GetBytes(TimeSpan.Parse((string)v, CultureInfo.InvariantCulture).Ticks), 0, 5);
                     break;
-                case "text": case "ntext": case "image":
-                    if (nul) { w.Write((byte)0); break; }
-                    byte[] b = t.Name == "image" ? (byte[])v : (t.Name == "ntext" ? Encoding.Unicode : Ansi).GetBytes(v.ToString());
+                case "text": case "image":
+                    byte[] b = v as byte[] ?? Ansi.GetBytes(v.ToString());
                     w.Write((byte)16);
-                    w.Write(new byte[16 + 8]);
+                    w.Write(new byte[16 + 8]); // text pointer and timestamp
                     w.Write(b.Length);
                     w.Write(b);
                     break;
                 default:
-                    if (nul) { w.Write((ushort)0xFFFF); break; }
-                    byte[] s = v as byte[] ?? (t.IsChar ? Ansi : Encoding.Unicode).GetBytes(v.ToString());
+                    byte[] s = (type.StartsWith("n") ? Encoding.Unicode : Ansi).GetBytes(v.ToString());
                     w.Write((ushort)s.Length);
                     w.Write(s);
                     break;
