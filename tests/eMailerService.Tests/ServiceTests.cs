@@ -21,6 +21,7 @@ namespace eMailerService.Tests
 
                 Thread.Sleep(65000);
                 Assert.Single(s.Mails());
+                Assert.False(svc.HasExited);
 
                 Process.Start("kill", "-TERM " + svc.Id).WaitForExit();
                 Assert.True(svc.WaitForExit(20000));
@@ -34,7 +35,7 @@ namespace eMailerService.Tests
         /// </summary>
         class Installing : ProjectInstaller
         {
-            public void BeforeInstall(IDictionary state) { OnBeforeInstall(state); }
+            public void RunBeforeInstall(IDictionary state) { OnBeforeInstall(state); }
         }
 
         [Fact]
@@ -43,7 +44,7 @@ namespace eMailerService.Tests
             var installer = new Installing { Context = new InstallContext() };
             installer.Context.Parameters["assemblypath"] = "/opt/emailer/eMailerService.exe";
 
-            installer.BeforeInstall(new Hashtable());
+            installer.RunBeforeInstall(new Hashtable());
 
             Assert.Equal("\"/opt/emailer/eMailerService.exe\" -service", installer.Context.Parameters["assemblypath"]);
         }
