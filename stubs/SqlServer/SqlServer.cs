@@ -41,7 +41,7 @@ namespace SqlServerStub
         }
     }
 
-    // A declared column or parameter type: its TDS type byte, length and scale.
+    // A declared column type: its name and length.
     class SqlType
     {
         public string Name;
@@ -96,7 +96,7 @@ namespace SqlServerStub
                     {
                         case 0x12: PreLogin(w); break;
                         case 0x10: Login(w); break;
-                        case 0x01: SkipHeaders(r); Batch(w, Encoding.Unicode.GetString(msg, (int)r.BaseStream.Position, msg.Length - (int)r.BaseStream.Position)); break;
+                        case 0x01: SkipHeaders(r); Execute(w, Encoding.Unicode.GetString(msg, (int)r.BaseStream.Position, msg.Length - (int)r.BaseStream.Position), new Dictionary<string, object>(), false); break;
                         case 0x03: SkipHeaders(r); Rpc(r, w); break;
                         case 0x0E: SkipHeaders(r); Transaction(r, w); break;
                         case 0x06: Done(w, 0xFD, 0x20, 0); break;
@@ -217,11 +217,6 @@ namespace SqlServerStub
                 EnvChange(w, (byte)(request == 7 ? 9 : 10), new byte[] { 0 }, Prefixed(id));
             }
             Done(w, 0xFD, 0, 0);
-        }
-
-        void Batch(BinaryWriter w, string sql)
-        {
-            Execute(w, sql, new Dictionary<string, object>(), false);
         }
 
         // sp_executesql (procedure id 10, or by name): statement, declarations, then the values.
@@ -362,7 +357,6 @@ namespace SqlServerStub
                     Error(w, ex.Message + " in: " + part);
                     Done(w, done, (ushort)(more | 0x02), 0);
                     Console.Error.WriteLine(ex.Message + " in: " + part);
-                    if (!rpc) return;
                     break;
                 }
             }
