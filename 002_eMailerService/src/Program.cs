@@ -47,10 +47,10 @@ namespace eMailerService
         public static string status = "I";
         public static string Lang;
         public static string conn;
-        public static int progId = -1;
+        public int progId = -1;
 
         eMailPlantilla plantilla = new eMailPlantilla();
-        public static List<DESTINATARIOS> DES;
+        public List<DESTINATARIOS> DES;
         public List<CAMP_MASCARAS> MASC;
 
         // Destinatario envio
@@ -101,8 +101,8 @@ namespace eMailerService
             string str = "";
 
             // A missing subkey leaves rt null and throws here. Then the base key is created and ""
-            // is returned. A present key with a missing value returns null instead, so callers can
-            // only test null for "value not set".
+            // is returned. A present key with a missing value returns null instead, so callers
+            // test null or "" for "value not set".
             try
             {
                 RegistryKey reg = Registry.CurrentUser;
@@ -177,7 +177,7 @@ namespace eMailerService
             {
                 // The log is appended to, and created when missing. The date format has unpadded
                 // fields. If the file cannot be written, the error goes to the Windows event log
-                // instead.
+                // instead, with the module, the error and why the file failed.
                 using (StreamWriter outfile = new StreamWriter(outErrPathFile, true))
                 {
                     // Write tthe date
@@ -186,7 +186,10 @@ namespace eMailerService
             }
             catch (Exception err3)
             {
-                WriteEventLog(err3.ToString());
+                // When the event log cannot be written either, the error is dropped and the run
+                // goes on.
+                try { WriteEventLog(module + " : " + error + " : " + err3.ToString()); }
+                catch (Exception) { }
             }
         }
 
@@ -198,8 +201,8 @@ namespace eMailerService
             string sLog = "Critical error :" + error;
 
 
-            // Creating an event source needs administrative rights, and this can throw; nothing
-            // here catches it.
+            // Creating an event source needs administrative rights, and this can throw; errorOut
+            // catches it.
             if (!EventLog.SourceExists(sSource))
             {
                 EventLog.CreateEventSource(sSource, sSource2);
@@ -263,10 +266,10 @@ namespace eMailerService
             
             try
             {
-                // Null means the value is absent, and the default path is the folder of this
+                // Null or "" means the value is absent, and the default path is the folder of this
                 // assembly plus eMalierService.log, saved back to the registry.
                 outErrPathFile = readRegedit("LogPath");
-                if (outErrPathFile == null)
+                if (string.IsNullOrEmpty(outErrPathFile))
                 {
                     dir = System.IO.Path.GetDirectoryName(
                              System.Reflection.Assembly.GetAssembly(typeof(eMailerMail)).Location) + @"\eMalierService.log";
@@ -340,14 +343,16 @@ namespace eMailerService
                
                 if (EXEC != null)
                 {
-                    // When several rows match, the last one sets camp, progId and emailID, but
-                    // plantilla.cargar still runs once for every row.
+                    // When several rows match, the first one sets camp, progId and emailID and is
+                    // loaded; cargar appends to the template's lists, so it runs once. Later runs
+                    // take the other rows.
                     foreach (CAMP_PROGRAMACION ex in EXEC)
                     {
                         camp = ex.ID_CAMP;
                         progId = ex.ID;
                         emailID = ex.ID_CORREO;
                         plantilla.cargar(ex.ID_CAMP, "");
+                        break;
                     }
                 }
             }
@@ -627,6 +632,10 @@ namespace eMailerService
                 client.Credentials = new NetworkCredential(user, pass);
 
                 client.Send(message);
+                // avHtml closes the image files, which Mono's MailMessage.Dispose leaves open.
+                avHtml.Dispose();
+                message.Dispose();
+                client.Dispose();
                 errorDestinatario(progId, plantilla.lId, des.Id, "OK", "");
             }
             catch (Exception err3)
@@ -651,6 +660,7 @@ namespace eMailerService
             }
             catch (Exception err)
             {
+                MASC = new List<CAMP_MASCARAS>();
                 errorOut("cargaDestinatarios ", err.ToString());
             }
         }
@@ -673,6 +683,7 @@ namespace eMailerService
             }
             catch (Exception err)
             {
+                DES = new List<DESTINATARIOS>();
                 errorOut("cargaDestinatarios ", err.ToString());
             }
 

@@ -19,8 +19,8 @@ namespace eMailerService
         protected override void OnStart(string[] args)
         {
             // AutoReset re-arms the timer, and each tick runs on a thread-pool thread whether or
-            // not the previous run has finished.
-            System.Timers.Timer timer = new System.Timers.Timer();
+            // not the previous run has finished. Pause and stop halt it, continue starts it again.
+            timer = new System.Timers.Timer();
 
             timer.AutoReset = true;
             timer.Elapsed += new System.Timers.ElapsedEventHandler(timer_Elapsed);
@@ -33,6 +33,8 @@ namespace eMailerService
         public static string conn;
         public static bool connect = false;
         public static string outErrPathFile = @"c:\salida2.out";
+
+        private System.Timers.Timer timer;
 
         private System.ComponentModel.IContainer components = null;
 
@@ -82,6 +84,17 @@ namespace eMailerService
 
         protected override void OnStop()
         {
+            timer.Stop();
+        }
+
+        protected override void OnPause()
+        {
+            timer.Stop();
+        }
+
+        protected override void OnContinue()
+        {
+            timer.Start();
         }
 
     }

@@ -252,6 +252,7 @@ namespace eMailerService
                             cont++;
                         }
                     }
+                    else ini = -1;
                 }
             }
             // Counts every local img tag, repeats included.
@@ -436,9 +437,9 @@ namespace eMailerService
 
         /// <summary>
         /// x picks the array: 0 writes the database value, 1 writes the translation, any other x
-        /// changes nothing. If y is past the end, the array grows to y+1 first, e.g. y=3 on a
-        /// length-1 array gives length 4. A mask with an empty code is created when no mask uses
-        /// the column.
+        /// changes nothing. If y is past the end, both arrays grow to y+1 first, so they stay
+        /// parallel, e.g. y=3 on length-1 arrays gives length 4. A mask with an empty code is
+        /// created when no mask uses the column.
         /// </summary>
         public void actTrans(int x,int y, string val,string col)
         {
@@ -454,6 +455,7 @@ namespace eMailerService
                 if (y >= M.valbbdd.Length)
                 {
                     M.valbbdd = (string[])eMailerMail.ResizeArray(M.valbbdd, y + 1);
+                    M.valtrans = (string[])eMailerMail.ResizeArray(M.valtrans, y + 1);
                 }
                 M.valbbdd[y] = val;
             }
@@ -461,6 +463,7 @@ namespace eMailerService
             {
                 if (y >= M.valtrans.Length)
                 {
+                    M.valbbdd = (string[])eMailerMail.ResizeArray(M.valbbdd, y + 1);
                     M.valtrans = (string[])eMailerMail.ResizeArray(M.valtrans, y + 1);
                 }
                 M.valtrans[y] = val;
@@ -541,7 +544,8 @@ namespace eMailerService
         /// <summary>
         /// The search copy is lower-cased with "\" turned to "/"; both keep the length, so its
         /// positions index the original. Each folder part found is replaced everywhere in the
-        /// template, e.g. "img/logo.png" becomes prefix + "logo.png".
+        /// template, e.g. "img/logo.png" becomes prefix + "logo.png"; a source with no folder,
+        /// e.g. "logo.png", gets the prefix in front. An unclosed quote ends the scan.
         /// </summary>
         public string cambiaPathImgPlantilla(string prefix)
         {
@@ -577,13 +581,14 @@ namespace eMailerService
 
                                     result = result.Replace(path, prefix);
                                 }
-                                else
+                                else if (tmpImg != "")
                                 {
-                                    result = this.plantillaCode.Substring(ini, fin - ini);
+                                    result = result.Replace("\"" + tmpImg + "\"", "\"" + prefix + tmpImg + "\"");
                                 }
                             }
                         }
                     }
+                    else ini = -1;
                 }
             }
             return result;
@@ -617,6 +622,7 @@ namespace eMailerService
                 extension = im.EXTENSION;
                 // The file name is nombre + extension; the stored extension already holds the dot.
                 this.GrabaImgPlantilla(Img, this.tempDir(),nombre,extension);
+                Img.Dispose();
             }
 
         }

@@ -19,9 +19,20 @@ namespace eMailerService.Tests
         [Fact]
         public void CambiaPathImg_ReplacesEveryLocalFolderAndLeavesHttpSources()
         {
-            var p = new eMailPlantilla { plantillaCode = "<img src=\"img/a.gif\"><IMG SRC=\"C:\\Fotos\\b.jpg\"><img src=\"http://web/c.gif\">" };
+            var p = new eMailPlantilla { plantillaCode = "<img src=\"img/a.gif\"><IMG SRC=\"C:\\Fotos\\b.jpg\"><img src=\"http://web/c.gif\"><img src=\"d.gif\">" };
 
-            Assert.Equal("<img src=\"cid:a.gif\"><IMG SRC=\"cid:b.jpg\"><img src=\"http://web/c.gif\">", p.cambiaPathImgPlantilla("cid:"));
+            Assert.Equal("<img src=\"cid:a.gif\"><IMG SRC=\"cid:b.jpg\"><img src=\"http://web/c.gif\"><img src=\"cid:d.gif\">", p.cambiaPathImgPlantilla("cid:"));
+        }
+
+        [Fact]
+        public void ActTrans_GrowsBothArraysSoEachValueKeepsItsPair()
+        {
+            var p = new eMailPlantilla();
+            p.actTrans(0, 1, "F", "SEXO");
+            Assert.Equal("F", p.getMascaraTrans("SEXO", "F"));
+
+            p.actTrans(1, 2, "Sr.", "SEXO");
+            Assert.Equal(new[] { "", "Sr." }, (string[])p.getTrans("SEXO")[2]);
         }
     }
 }

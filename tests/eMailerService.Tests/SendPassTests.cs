@@ -1,5 +1,6 @@
 using System;
 using System.Data.Linq;
+using System.IO;
 using System.Linq;
 using Xunit;
 
@@ -10,16 +11,16 @@ namespace eMailerService.Tests
         static readonly byte[] Gif = Convert.FromBase64String("R0lGODlhAQABAIAAAAAAAP///yH5BAEAAAAALAAAAAABAAEAAAIBRAA7");
 
         /// <summary>
-        /// A campaign with an image, a plain and a translated mask and the given recipients (EMAIL,
-        /// NOMBRE, SEXO, ACTIVO, ROBINSON), scheduled today at hora from an account on the mail
-        /// server stand-in. Gives the schedule row's ID.
+        /// A campaign with an image (img/imagen.gif), a plain and a translated mask and the given
+        /// recipients (EMAIL, NOMBRE, SEXO, ACTIVO, ROBINSON), scheduled today at hora from an
+        /// account on the mail server stand-in. Gives the schedule row's ID.
         /// </summary>
-        internal static int Campaign(StandIns s, TimeSpan hora, string[][] recipients, string errores = null, string cuentaActiva = "A")
+        internal static int Campaign(StandIns s, TimeSpan hora, string[][] recipients, string errores = null, string cuentaActiva = "A", string imagen = "logo")
         {
             using (var db = new Emailer(s.Conn))
             {
-                var camp = new CAMPANAS { NOMBRE = "Otoño", COMENTARIOS = "Novedades de temporada", ACTIVO = "A", PLANTILLA_MAIL = "<p>Hola #{NOM}#, #{SEX}# cliente</p><img src=\"img/logo.gif\">" };
-                db.CAMP_IMG.InsertOnSubmit(new CAMP_IMG { CAMPANAS = camp, IMAGENES = new IMAGENES { NOMBRE = "logo", EXTENSION = ".gif", IMAGEN = new Binary(Gif) } });
+                var camp = new CAMPANAS { NOMBRE = "Otoño", COMENTARIOS = "Novedades de temporada", ACTIVO = "A", PLANTILLA_MAIL = "<p>Hola #{NOM}#, #{SEX}# cliente</p><img src=\"img/" + imagen + ".gif\">" };
+                db.CAMP_IMG.InsertOnSubmit(new CAMP_IMG { CAMPANAS = camp, IMAGENES = new IMAGENES { NOMBRE = imagen, EXTENSION = ".gif", IMAGEN = new Binary(Gif) } });
                 db.CAMP_MASCARAS.InsertOnSubmit(new CAMP_MASCARAS { CAMPANAS = camp, CODIGO_MASCARA = "NOM", COLUMNA_BBDD = "NOMBRE" });
                 db.CAMP_MASCARAS.InsertOnSubmit(new CAMP_MASCARAS { CAMPANAS = camp, CODIGO_MASCARA = "SEX", COLUMNA_BBDD = "SEXO", VALOR_BBDD = "M", VALOR_TRANSFORMADO = "estimado" });
                 db.CAMP_MASCARAS.InsertOnSubmit(new CAMP_MASCARAS { CAMPANAS = camp, CODIGO_MASCARA = "SEX", COLUMNA_BBDD = "SEXO", VALOR_BBDD = "F", VALOR_TRANSFORMADO = "estimada" });
@@ -91,6 +92,62 @@ namespace eMailerService.Tests
                 Assert.Empty(s.Mails());
                 using (var db = new Emailer(s.Conn))
                     Assert.Equal(new[] { null, null, " Inicio envio " }, db.CAMP_PROGRAMACION.OrderBy(p => p.ID).Select(p => p.ERRORES).ToArray());
+            }
+        }
+
+        [Fact]
+        public void TwoDueSchedules_GoOutOnePerPassEachWithItsOwnImage()
+        {
+            using (var s = new StandIns())
+            {
+                Campaign(s, Minute(-2), new[] { Ana });
+                Campaign(s, Minute(-1), new[] { Bob }, imagen: "foto");
+
+                s.RunMain();
+                Assert.Single(s.Mails());
+                s.RunMain();
+
+                string ana = s.Mails().Single(m => m.Contains("To: \"Ana\""));
+                string bob = s.Mails().Single(m => m.Contains("To: \"Bob\""));
+                Assert.Contains("content-ID: <logo.gif>", ana);
+                Assert.DoesNotContain("<foto.gif>", ana);
+                Assert.Contains("content-ID: <foto.gif>", bob);
+                Assert.DoesNotContain("<logo.gif>", bob);
+            }
+        }
+
+        [Theory]
+        [InlineData("DESTINATARIOS")]
+        [InlineData("CAMP_MASCARAS")]
+        public void FailedLoad_IsLoggedAndThePassStillEnds(string tabla)
+        {
+            using (var s = new StandIns())
+            {
+                Campaign(s, Minute(-1), new[] { Ana });
+                using (var db = new Emailer(s.Conn))
+                    db.ExecuteCommand("DROP TABLE " + tabla);
+
+                s.RunMain();
+
+                Assert.Contains("no such table: dbo." + tabla, s.Log());
+                using (var db = new Emailer(s.Conn))
+                    Assert.Contains("Fin envio", db.CAMP_PROGRAMACION.Single().ERRORES);
+            }
+        }
+
+        [Fact]
+        public void Error_WhenNeitherTheLogNorTheEventLogCanBeWritten_DoesNotEndThePass()
+        {
+            using (var s = new StandIns())
+            {
+                string reg = Path.Combine(s.Dir, ".mono/registry/CurrentUser/software/telvatra/emailerpro/values.xml");
+                File.WriteAllText(reg, File.ReadAllText(reg).Replace(">eMailerService.log<", ">sin-carpeta/eMailerService.log<"));
+                using (var db = new Emailer(s.Conn))
+                    db.ExecuteCommand("DROP TABLE CAMP_PROGRAMACION");
+                // Mono's file event log, in a folder that can't be made: as when the source can't be created.
+                Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", "local:" + Path.Combine(s.Dir, "emailer.db", "eventlog"));
+                try { s.RunMain(); }
+                finally { Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", null); }
             }
         }
 

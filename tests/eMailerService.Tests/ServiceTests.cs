@@ -1,6 +1,9 @@
+using System;
 using System.Collections;
 using System.Configuration.Install;
 using System.Diagnostics;
+using System.IO;
+using System.Linq;
 using System.Threading;
 using Xunit;
 
@@ -9,23 +12,38 @@ namespace eMailerService.Tests
     public class ServiceTests
     {
         [Fact]
-        public void Service_UnderMonoService_SendsTheDueCampaignOnceAndStopsOnTerm()
+        public void Service_UnderMonoService_SendsNothingWhilePausedThenSendsAfterContinueAndStopsOnTerm()
         {
             using (var s = new StandIns())
             {
                 SendPassTests.Campaign(s, SendPassTests.Minute(-1), new[] { new[] { "ana@example.com", "Ana", "F", "A", "N" } });
 
                 Process svc = s.Start("mono-service", "--debug -l:" + s.Dir + "/service.lock " + StandIns.Bin("eMailerService.exe") + " -service");
+                // mono-service catches SIGUSR1 (pause) and SIGUSR2 (continue) once OnStart has run.
+                for (int i = 0; i < 300 && !Catches(svc, 12); i++) Thread.Sleep(100);
+                Signal(svc, "USR1");
+                Thread.Sleep(65000);
+                Assert.Empty(s.Mails());
+                Assert.False(svc.HasExited);
+
+                Signal(svc, "USR2");
                 for (int i = 0; i < 90 && s.Mails().Length == 0; i++) Thread.Sleep(1000);
                 Assert.Single(s.Mails());
 
-                Thread.Sleep(65000);
-                Assert.Single(s.Mails());
-                Assert.False(svc.HasExited);
-
-                Process.Start("kill", "-TERM " + svc.Id).WaitForExit();
+                Signal(svc, "TERM");
                 Assert.True(svc.WaitForExit(20000));
             }
+        }
+
+        static bool Catches(Process p, int signal)
+        {
+            string mask = File.ReadAllLines("/proc/" + p.Id + "/status").First(l => l.StartsWith("SigCgt:")).Substring(7).Trim();
+            return (Convert.ToUInt64(mask, 16) & (1UL << (signal - 1))) != 0;
+        }
+
+        static void Signal(Process p, string signal)
+        {
+            Process.Start("kill", "-" + signal + " " + p.Id).WaitForExit();
         }
 
         /// <summary>
