@@ -140,8 +140,7 @@ namespace eMailerService.Tests
         {
             using (var s = new StandIns())
             {
-                string reg = Path.Combine(s.Dir, ".mono/registry/CurrentUser/software/telvatra/emailerpro/values.xml");
-                File.WriteAllText(reg, File.ReadAllText(reg).Replace(">eMailerService.log<", ">sin-carpeta/eMailerService.log<"));
+                File.WriteAllText(s.Settings, File.ReadAllText(s.Settings).Replace(">eMailerService.log<", ">sin-carpeta/eMailerService.log<"));
                 using (var db = new Emailer(s.Conn))
                     db.ExecuteCommand("DROP TABLE CAMP_PROGRAMACION");
                 // Mono's file event log, in a folder that can't be made: as when the source can't be created.

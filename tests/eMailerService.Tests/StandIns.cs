@@ -19,6 +19,8 @@ namespace eMailerService.Tests
     {
         public readonly string Dir = Path.Combine(Path.GetTempPath(), "emailer-" + Guid.NewGuid().ToString("N"));
         public readonly string Conn;
+        /// <summary>The registry settings (values.xml) that the program reads in this world.</summary>
+        public readonly string Settings;
         readonly Process sql, smtp;
 
         public StandIns()
@@ -32,7 +34,8 @@ namespace eMailerService.Tests
             Conn = "Data Source=127.0.0.1," + port + ";Initial Catalog=emailer;User ID=emailer;Password=emailer";
             string reg = Path.Combine(Dir, ".mono/registry/CurrentUser/software/telvatra/emailerpro");
             Directory.CreateDirectory(reg);
-            File.WriteAllText(Path.Combine(reg, "values.xml"), File.ReadAllText(Bin("values.xml")).Replace("127.0.0.1,1433", "127.0.0.1," + port));
+            Settings = Path.Combine(reg, "values.xml");
+            File.WriteAllText(Settings, File.ReadAllText(Bin("values.xml")).Replace("127.0.0.1,1433", "127.0.0.1," + port));
         }
 
         public static string Bin(string file)
