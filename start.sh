@@ -5,16 +5,16 @@
 set -e
 cd "$(dirname "$0")"
 dotnet build stubs/SqlServer -c Release -nologo -v q > /dev/null
-dotnet build 002_eMailerService -c Release -nologo -v q > /dev/null
+dotnet build eMailerService -c Release -nologo -v q > /dev/null
 reg=~/.mono/registry/CurrentUser/software/telvatra/emailerpro
 mkdir -p $reg run
-cp 002_eMailerService/settings/values.xml $reg/
+cp eMailerService/settings/values.xml $reg/
 cd run
 listens() { (exec 3<>/dev/tcp/127.0.0.1/$1) 2> /dev/null; }
-listens 1433 || nohup mono ../stubs/SqlServer/bin/Release/net48/SqlServer.exe 1433 emailer.db ../002_eMailerService/sql/emailer.sql > sqlserver.log 2>&1 &
+listens 1433 || nohup mono ../stubs/SqlServer/bin/Release/net48/SqlServer.exe 1433 emailer.db ../eMailerService/sql/emailer.sql > sqlserver.log 2>&1 &
 listens 587 || nohup /usr/bin/python3 ../stubs/smtp/smtpd.py mail /etc/emailer-smtp/cert.pem /etc/emailer-smtp/key.pem > smtp.log 2>&1 &
 for i in $(seq 50); do listens 1433 && listens 587 && break; sleep 0.2; done
-exe=../002_eMailerService/bin/Release/net48/eMailerService.exe
+exe=../eMailerService/bin/Release/net48/eMailerService.exe
 if [ "$1" = -service ]; then
     exec mono-service -l:$PWD/eMailerService.lock -d:$PWD $exe -service
 fi
