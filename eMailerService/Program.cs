@@ -197,22 +197,22 @@ namespace eMailerService
         {
             // Create the source, if it does not already exist.
             string sSource = "eMailPro Service";
-            string sSource2 = "Application";
-            string sLog = "Critical error :" + error;
+            string sLog = "Application";
+            string sEvent = "Critical error :" + error;
 
 
             // Creating an event source needs administrative rights, and this can throw; errorOut
             // catches it.
             if (!EventLog.SourceExists(sSource))
             {
-                EventLog.CreateEventSource(sSource, sSource2);
+                EventLog.CreateEventSource(sSource, sLog);
             }
 
             // Write an entry to the event log.
-            EventLog.WriteEntry(sSource, sLog);
+            EventLog.WriteEntry(sSource, sEvent);
 
             // The same text is written twice, the second time as an Error entry with event id 234.
-            EventLog.WriteEntry(sSource, sLog, EventLogEntryType.Error, 234);
+            EventLog.WriteEntry(sSource, sEvent, EventLogEntryType.Error, 234);
 
 
         }
@@ -385,7 +385,7 @@ namespace eMailerService
                     {
                         this.email = email.MAIL;
                         this.from = email.NOMBRE_MAIL;
-                        this.SMPTServer = email.SERVER;
+                        this.SMTPServer = email.SERVER;
                         this.user = email.USUARIO;
                         this.pass = email.PASSWORD;
                         this.autenticado = email.AUTENTICADO;
@@ -497,14 +497,14 @@ namespace eMailerService
         {
             if (MASC.Count > 0)
             {
-                string php, mascara;
+                string marcador, mascara;
 
                 foreach (CAMP_MASCARAS m in MASC)
                 {
-                    // php is the placeholder searched for, e.g. CODIGO_MASCARA "NOM" gives
+                    // marcador is the placeholder searched for, e.g. CODIGO_MASCARA "NOM" gives
                     // "#{NOM}#". mascara starts equal to it, so a COLUMNA_BBDD not listed below
                     // leaves the placeholder unchanged in the body.
-                    php = "#{" + m.CODIGO_MASCARA + "}#";
+                    marcador = "#{" + m.CODIGO_MASCARA + "}#";
                     mascara = "#{" + m.CODIGO_MASCARA + "}#";
 
                     if (m.COLUMNA_BBDD == "NOMBRE") mascara = plantilla.getMascaraTrans(m.COLUMNA_BBDD, dest.Nombre);
@@ -520,7 +520,7 @@ namespace eMailerService
 
                     // Replace returns a new string, so only this recipient's body changes and
                     // plantilla.plantillaCode stays intact for the next one.
-                    dest.EmailBody = dest.EmailBody.Replace(php, mascara);
+                    dest.EmailBody = dest.EmailBody.Replace(marcador, mascara);
                 }
             }
         }
@@ -535,7 +535,7 @@ namespace eMailerService
         int emailID = -1;
         string email = "";
         string from = "";
-        string SMPTServer = "";
+        string SMTPServer = "";
 
         string user = "";
         string pass = "";
@@ -619,7 +619,7 @@ namespace eMailerService
 
                 // Port 587 with SSL is fixed for every sender account. Timeout is in milliseconds,
                 // so 100000 is 100 seconds.
-                SmtpClient client = new SmtpClient(SMPTServer);
+                SmtpClient client = new SmtpClient(SMTPServer);
                 client.EnableSsl = true;
                 client.Port = 587;
                 client.Timeout = 100000;

@@ -65,8 +65,8 @@ namespace eMailerService
             try
             {
                 //write o read from db and send the email
-                eMailerMail SmtpApi = new eMailerMail();
-                SmtpApi.startExecution();
+                eMailerMail mailer = new eMailerMail();
+                mailer.startExecution();
             }
             catch (Exception ex)
             {

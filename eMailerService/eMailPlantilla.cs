@@ -187,8 +187,8 @@ namespace eMailerService
                     fin = plantillaCode.IndexOf("}#",ini);
                     if (fin > -1)
                     {
-                        string tmpMax = plantillaCode.Substring(ini, fin - ini);
-                        addMascaraTolist(tmpMax);
+                        string tmpMasc = plantillaCode.Substring(ini, fin - ini);
+                        addMascaraTolist(tmpMasc);
                         cont++;
                     }
                     else ini = -1;
