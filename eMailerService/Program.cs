@@ -252,8 +252,7 @@ namespace eMailerService
             System.Text.RegularExpressions.Regex rg =
                    new System.Text.RegularExpressions.Regex(@"^(?:0?[0-9]|1[0-9]|2[0-3]):([0-5][0-9])(:[0-5][0-9])?$");
 
-            bool noEsValidoHora = rg.IsMatch(time);
-            return noEsValidoHora;
+            return rg.IsMatch(time);
         }
 
 
@@ -262,7 +261,6 @@ namespace eMailerService
         {
             // Inicializacion del path de error
             string dir;
-            Exception execp;
             
             try
             {
@@ -279,10 +277,8 @@ namespace eMailerService
             }
             catch (Exception err1)
             {
-                execp = err1;
-                dir = @"c:\eMalier.log";
-                outErrPathFile = dir;
-                errorOut("Initialize : outErrPathFile ", execp.ToString());
+                outErrPathFile = @"c:\eMalier.log";
+                errorOut("Initialize : outErrPathFile ", err1.ToString());
             }
 
             // Inicializacion de la cadena de conexion
@@ -292,8 +288,7 @@ namespace eMailerService
             }
             catch (Exception err2)
             {
-                execp = err2;
-                errorOut("Initialize : StringBBDD ", execp.ToString());
+                errorOut("Initialize : StringBBDD ", err2.ToString());
             }
 
             // Inicializacion del idioma
@@ -309,8 +304,7 @@ namespace eMailerService
             }
             catch (Exception err4)
             {
-                execp = err4;
-                errorOut("Initialize : Lang ", execp.ToString());
+                errorOut("Initialize : Lang ", err4.ToString());
             }
         }
         
