@@ -54,12 +54,12 @@ namespace eMailerService
         public List<CAMP_MASCARAS> MASC;
 
         // Destinatario envio
+        /// <summary>
+        /// Holds one recipient's fields. EmailBody starts as the template and is personalized
+        /// in place by transformaMascaras.
+        /// </summary>
         public class destinatario
         {
-            /// <summary>
-            /// Holds one recipient's fields. EmailBody starts as the template and is personalized
-            /// in place by transformaMascaras.
-            /// </summary>
             public int Id = -1;
             public string Email = "";
             public string Nombre = "";
